@@ -31,3 +31,12 @@ namespace MiriLio
         }
     }
 }
+
+namespace MiriLio
+{
+    public delegate void InitilizationEventHandler(InitilizationEventArgs e);
+
+    public delegate void NewVersionInstalledEventHandler(NewVersionInstalledEventArgs e);
+
+    public delegate void BackupRestoreCallback(int percentDone);
+}
