@@ -278,7 +278,7 @@ namespace MiriLio
 			Guid id = GetGuid(categoryNode, "id", true);
 			string code = GetString(categoryNode, "code");
 			string description = GetString(categoryNode, "description");
-			bool isPress = GetBoolean(categoryNode, "isPress", true);
+			bool isPress = GetBoolean(categoryNode, "isPress", false);
 			DateTime createdOn = GetDateTime(categoryNode, "createdOn", true);
 			DateTime modifiedOn = GetDateTime(categoryNode, "modifiedOn", true);
 			// The category is upserted by id, since categories still used by kept products were

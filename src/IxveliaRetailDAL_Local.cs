@@ -2990,7 +2990,10 @@ namespace MiriLio
             };
             
             // The scalar comes from the procedure. Convert.ToInt32 turns a null result into 0.
-            return Convert.ToInt32(_Database.ExecuteScalar("sGet_TopUp_Id", parameterValues));
+            if (transaction != null)
+                return Convert.ToInt32(_Database.ExecuteScalar(transaction, "sGet_TopUp_Id", parameterValues));
+            else
+                return Convert.ToInt32(_Database.ExecuteScalar("sGet_TopUp_Id", parameterValues));
         
         }
 
@@ -4755,13 +4758,15 @@ namespace MiriLio
 
         public static IDataReader ExecuteDataReader(System.Data.Common.DbTransaction transaction, string commandText, int commandTimeout)
         {
+            DbCommand command = _Database.GetSqlStringCommand(commandText);
+            command.CommandTimeout = commandTimeout;
             if (transaction != null)
             {
-                return (System.Data.IDataReader)_Database.ExecuteReader(transaction, System.Data.CommandType.Text, commandText);
+                return (System.Data.IDataReader)_Database.ExecuteReader(command, transaction);
             }
             else
             {
-                return (System.Data.IDataReader)_Database.ExecuteReader(System.Data.CommandType.Text, commandText);
+                return (System.Data.IDataReader)_Database.ExecuteReader(command);
             }
         }
 
@@ -5732,7 +5737,7 @@ ORDER BY Warehouse.ModifiedOn
 
         public static object ConvertFromDouble(double value, double nullValue)
         {
-            if (value == nullValue) return DBNull.Value;
+            if (value.Equals(nullValue)) return DBNull.Value;
             else return value;
         }
 

@@ -189,7 +189,7 @@ namespace Microsoft.Practices.EnterpriseLibrary.Data
         /// <summary>
         /// Without a transaction the reader owns its connection and closes it when it is closed.
         /// </summary>
-        private IDataReader ExecuteReader(DbCommand command)
+        public IDataReader ExecuteReader(DbCommand command)
         {
             command.Connection = CreateConnection();
             try
@@ -206,7 +206,11 @@ namespace Microsoft.Practices.EnterpriseLibrary.Data
 
         public IDataReader ExecuteReader(DbTransaction transaction, CommandType commandType, string commandText)
         {
-            DbCommand command = TextCommand(commandType, commandText);
+            return ExecuteReader(TextCommand(commandType, commandText), transaction);
+        }
+
+        public IDataReader ExecuteReader(DbCommand command, DbTransaction transaction)
+        {
             command.Connection = transaction.Connection;
             command.Transaction = transaction;
             return command.ExecuteReader();
