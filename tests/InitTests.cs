@@ -25,7 +25,7 @@ namespace MiriLio.Tests
         {
             var ex = Assert.Throws<ApplicationException>(() => IxveliaRetailDAL_Local.Init("Data Source=localhost,1;Initial Catalog=IxveliaRetail_Main;Connect Timeout=3"));
             Assert.Contains("DB Connection Failure", ex.Message);
-            Assert.NotNull(ex.InnerException);
+            Assert.IsType<System.Data.SqlClient.SqlException>(ex.InnerException);
             Assert.False(IxveliaRetailDAL_Local.IsInit);
             Assert.Equal("IxveliaRetail_Main", IxveliaRetailDAL_Local.DatabaseName);
         }

@@ -1,1 +1,2 @@
--- placeholder
+-- Main edition: no rows beyond DB_Script_Data_Common on a fresh install. Its store, terminal and user
+-- come from the server at activation (sStoreTerminal_Creation), then DB_Script_Data_Main_OnActivation runs.
