@@ -1,5 +1,6 @@
 -- The views and stored procedures. This script runs on every upgrade: each object is dropped if it
 -- exists and then created. Procedures take their values by position, in the order their callers pass them.
+-- Procedures whose callers return the count of rows changed leave NOCOUNT off.
 
 -- Report views mapped by the LINQ classes of IxveliaRetailDAL_ReportsDataContext (issue 5).
 -- Column names are the mapped property names, spellings included (SaleModifiededBy, Storeemail1).
@@ -2359,7 +2360,8 @@ BEGIN
     INSERT INTO dbo.SaleItem (Id, Sale_Id, Product_Id, ProductBarcode_Id, ProductDescription, VATPercent,
         Quantity, SalePrice, DiscountAmount, NetAmount, VATAmount, Amount,
         CreatedBy, CreatedOn, ModifiedBy, ModifiedOn)
-    VALUES (@saleItemId, @saleId, @productId, @productBarCodeId, @productDescription, @vatPercent,
+    VALUES (@saleItemId, @saleId, @productId, @productBarCodeId,
+        ISNULL(@productDescription, (SELECT Description FROM dbo.Product WHERE Id = @productId)), @vatPercent,
         @quantity, @salePrice, @discountAmount, @netAmount, @vatAmount, @amount,
         @createdBy, @createdOn, @modifiedBy, @modifiedOn)
 
@@ -4867,7 +4869,7 @@ GO
 -- Audit columns take the userId argument, or the installer id where there is none.
 -- Logins compare serial numbers, user names and passwords exactly (as varbinary with equal DATALENGTH:
 -- no case folding, no padding, no truncation). A blank or NULL serial number or user name never matches;
--- a password matches only what is stored (the freeware admin's stored empty password included).
+-- a local password matches only what is stored (the freeware admin's stored empty password included).
 
 -- ===== Backup =====
 
@@ -5724,7 +5726,7 @@ GO
 IF OBJECT_ID(N'dbo.sUser_GetIdByLocalUsername', N'P') IS NOT NULL DROP PROCEDURE dbo.sUser_GetIdByLocalUsername
 GO
 CREATE PROCEDURE dbo.sUser_GetIdByLocalUsername
-    @username nvarchar(30)
+    @username nvarchar(max)
 AS
 BEGIN
     SET NOCOUNT ON;
@@ -5870,7 +5872,7 @@ GO
 
 -- ===== Server login (Windows service) =====
 
--- Server login: the master Username and Password of an active user, exactly, on one of the user's active
+-- Server login: the master Username and (non-blank) Password of an active user, exactly, on one of the user's active
 -- terminals whose serial number equals the client's exactly.
 IF OBJECT_ID(N'dbo.sLoginUser', N'P') IS NOT NULL DROP PROCEDURE dbo.sLoginUser
 GO
@@ -5888,7 +5890,7 @@ BEGIN
     WHERE u.Active = 1 AND t.Active = 1
         AND LEN(u.Username) > 0 AND CAST(u.Username AS varbinary(max)) = CAST(@pUser AS varbinary(max))
             AND DATALENGTH(u.Username) = DATALENGTH(@pUser)
-        AND CAST(u.Password AS varbinary(max)) = CAST(@pPassword AS varbinary(max))
+        AND LEN(u.Password) > 0 AND CAST(u.Password AS varbinary(max)) = CAST(@pPassword AS varbinary(max))
             AND DATALENGTH(u.Password) = DATALENGTH(@pPassword)
         AND LEN(t.SerialNumber) > 0
         AND CAST(t.SerialNumber AS varbinary(max)) = CAST(@pClientSerialNumber AS varbinary(max))
