@@ -30,10 +30,7 @@ namespace MiriLio
             Version = version;
         }
     }
-}
 
-namespace MiriLio
-{
     public delegate void InitilizationEventHandler(InitilizationEventArgs e);
 
     public delegate void NewVersionInstalledEventHandler(NewVersionInstalledEventArgs e);
