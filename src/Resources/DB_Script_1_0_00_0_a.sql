@@ -274,7 +274,7 @@ CREATE TABLE dbo.ProductPrice (
     Product_Id uniqueidentifier NOT NULL REFERENCES dbo.Product (Id),
     Store_Id uniqueidentifier NOT NULL REFERENCES dbo.Store (Id),
     PurchasePrice money NULL,
-    SalePrice money NULL,
+    SalePrice money NOT NULL,
     PressCommissionPercent decimal(9,2) NULL,
     PurchaseMixedPrice money NULL,
     PurchaseDiscountPercent decimal(9,2) NULL,
@@ -324,7 +324,7 @@ CREATE TABLE dbo.ProductSearch (
     Store_Id uniqueidentifier NULL REFERENCES dbo.Store (Id),
     Terminal_Id uniqueidentifier NULL REFERENCES dbo.Terminal (Id),
     User_Id uniqueidentifier NULL REFERENCES dbo.[User] (Id),
-    Product_Id uniqueidentifier NOT NULL REFERENCES dbo.Product (Id),
+    Product_Id uniqueidentifier NOT NULL REFERENCES dbo.Product (Id) ON DELETE CASCADE,
     SearchStartDate datetime NOT NULL,
     SearchEndDate datetime NULL,
     CreatedBy uniqueidentifier NOT NULL, CreatedOn datetime NOT NULL, ModifiedBy uniqueidentifier NOT NULL, ModifiedOn datetime NOT NULL
@@ -396,7 +396,7 @@ CREATE TABLE dbo.SupplierSearch (
     Store_Id uniqueidentifier NULL REFERENCES dbo.Store (Id),
     Terminal_Id uniqueidentifier NULL REFERENCES dbo.Terminal (Id),
     User_Id uniqueidentifier NULL REFERENCES dbo.[User] (Id),
-    Supplier_Id uniqueidentifier NOT NULL REFERENCES dbo.Supplier (Id),
+    Supplier_Id uniqueidentifier NOT NULL REFERENCES dbo.Supplier (Id) ON DELETE CASCADE,
     SearchStartDate datetime NOT NULL,
     SearchEndDate datetime NULL,
     CreatedBy uniqueidentifier NOT NULL, CreatedOn datetime NOT NULL, ModifiedBy uniqueidentifier NOT NULL, ModifiedOn datetime NOT NULL

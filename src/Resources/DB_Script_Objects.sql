@@ -1082,7 +1082,8 @@ GO
 
 -- Records each purchased product's cost in the purchase's store (the last line of a product wins):
 -- PurchasePrice = net unit cost (NetAmount / Quantity), PurchaseMixedPrice = UnitPrice, PurchaseDiscountPercent = DiscountPercent.
--- A product without a price row in the store gets one (SalePrice NULL: the product's DefaultPrice applies).
+-- A product without a price row in the store gets one (SalePrice = the product's DefaultPrice).
+-- The count returned is that of the price rows changed.
 IF OBJECT_ID(N'dbo.sProductPrice_UpdateByPurchase', N'P') IS NOT NULL DROP PROCEDURE dbo.sProductPrice_UpdateByPurchase
 GO
 CREATE PROCEDURE dbo.sProductPrice_UpdateByPurchase
@@ -1090,6 +1091,7 @@ CREATE PROCEDURE dbo.sProductPrice_UpdateByPurchase
     @userId uniqueidentifier
 AS
 BEGIN
+    SET NOCOUNT ON;
     DECLARE @now datetime, @storeId uniqueidentifier
     SET @now = GETDATE()
     SELECT @storeId = Store_Id FROM dbo.Purchase WHERE Id = @purchaseId
@@ -1108,6 +1110,7 @@ BEGIN
     ) AS Item
     WHERE Item.RowNumber = 1
 
+    SET NOCOUNT OFF;
     UPDATE dbo.ProductPrice
     SET PurchasePrice = Cost.PurchasePrice, PurchaseMixedPrice = Cost.PurchaseMixedPrice,
         PurchaseDiscountPercent = Cost.PurchaseDiscountPercent,
@@ -1118,9 +1121,10 @@ BEGIN
 
     INSERT INTO dbo.ProductPrice (Id, Product_Id, Store_Id, PurchasePrice, SalePrice, PressCommissionPercent,
         PurchaseMixedPrice, PurchaseDiscountPercent, CreatedBy, CreatedOn, ModifiedBy, ModifiedOn)
-    SELECT NEWID(), Cost.Product_Id, @storeId, Cost.PurchasePrice, NULL, NULL,
+    SELECT NEWID(), Cost.Product_Id, @storeId, Cost.PurchasePrice, Product.DefaultPrice, NULL,
         Cost.PurchaseMixedPrice, Cost.PurchaseDiscountPercent, @userId, @now, @userId, @now
     FROM @cost AS Cost
+    INNER JOIN dbo.Product ON Product.Id = Cost.Product_Id
     WHERE @storeId IS NOT NULL
         AND NOT EXISTS (SELECT * FROM dbo.ProductPrice
             WHERE ProductPrice.Product_Id = Cost.Product_Id AND ProductPrice.Store_Id = @storeId)
@@ -1946,7 +1950,8 @@ BEGIN
     SELECT p.Id, p.MeasUnit_Id, p.VatCategory_Id, p.ProductCategory_Id, c.Description AS ProductCategoryDescription,
         p.Code, p.Description, p.DefaultPrice, p.Active, p.Notes, p.IsApproved,
         p.PressType, p.PressSubject_Id, s.Description AS PressSubjectDescription, p.PressDefaultCommission,
-        pp.SalePrice, pp.PressCommissionPercent,
+        ISNULL(pp.SalePrice, p.DefaultPrice) AS SalePrice,
+        ISNULL(pp.PressCommissionPercent, p.PressDefaultCommission) AS PressCommissionPercent,
         p.CreatedBy, p.CreatedOn, p.ModifiedBy, p.ModifiedOn
     FROM dbo.Product p
     INNER JOIN dbo.ProductCategory c ON c.Id = p.ProductCategory_Id
@@ -1969,7 +1974,8 @@ BEGIN
     SET NOCOUNT ON;
     SELECT p.Id, p.ProductCategory_Id, p.Code, p.Description, p.Active,
         p.PressType, p.PressSubject_Id, s.Description AS PressSubjectDescription,
-        pp.SalePrice, pp.PressCommissionPercent
+        ISNULL(pp.SalePrice, p.DefaultPrice) AS SalePrice,
+        ISNULL(pp.PressCommissionPercent, p.PressDefaultCommission) AS PressCommissionPercent
     FROM dbo.Product p
     INNER JOIN dbo.ProductCategory c ON c.Id = p.ProductCategory_Id
     LEFT JOIN dbo.PressSubject s ON s.Id = p.PressSubject_Id
@@ -1996,7 +2002,8 @@ BEGIN
     SET NOCOUNT ON;
     SELECT p.Id, p.ProductCategory_Id, p.Code, p.Description, p.Active,
         p.PressType, p.PressSubject_Id, s.Description AS PressSubjectDescription,
-        pp.SalePrice, pp.PressCommissionPercent
+        ISNULL(pp.SalePrice, p.DefaultPrice) AS SalePrice,
+        ISNULL(pp.PressCommissionPercent, p.PressDefaultCommission) AS PressCommissionPercent
     FROM dbo.Product p
     INNER JOIN dbo.ProductCategory c ON c.Id = p.ProductCategory_Id
     LEFT JOIN dbo.PressSubject s ON s.Id = p.PressSubject_Id
@@ -2047,11 +2054,12 @@ BEGIN
         INSERT INTO dbo.ProductPrice
             (Id, Product_Id, Store_Id, SalePrice, PressCommissionPercent, CreatedBy, CreatedOn, ModifiedBy, ModifiedOn)
         VALUES
-            (NEWID(), @id, @storeId, @salePrice, @pressCommissionPercent, @userId, GETDATE(), @userId, GETDATE())
+            (NEWID(), @id, @storeId, ISNULL(@salePrice, 0), @pressCommissionPercent, @userId, GETDATE(), @userId, GETDATE())
     SELECT @id
 END
 GO
 
+-- As sPressProduct_Insert: the product's defaults and the store's price row get the price and commission.
 IF OBJECT_ID(N'dbo.sPressProduct_Update', N'P') IS NOT NULL DROP PROCEDURE dbo.sPressProduct_Update
 GO
 CREATE PROCEDURE dbo.sPressProduct_Update
@@ -2072,17 +2080,19 @@ BEGIN
     UPDATE dbo.Product
     SET ProductCategory_Id = @productCategoryId,
         Description = @description,
+        DefaultPrice = ISNULL(@salePrice, 0),
         Active = @active,
         Notes = @notes,
         PressType = @pressType,
         PressSubject_Id = @pressSubjectId,
+        PressDefaultCommission = @pressCommissionPercent,
         ModifiedBy = @userId,
         ModifiedOn = GETDATE()
     WHERE Id = @productId
     IF @storeId IS NOT NULL
     BEGIN
         UPDATE dbo.ProductPrice
-        SET SalePrice = @salePrice,
+        SET SalePrice = ISNULL(@salePrice, 0),
             PressCommissionPercent = @pressCommissionPercent,
             ModifiedBy = @userId,
             ModifiedOn = GETDATE()
@@ -2091,7 +2101,7 @@ BEGIN
             INSERT INTO dbo.ProductPrice
                 (Id, Product_Id, Store_Id, SalePrice, PressCommissionPercent, CreatedBy, CreatedOn, ModifiedBy, ModifiedOn)
             VALUES
-                (NEWID(), @productId, @storeId, @salePrice, @pressCommissionPercent, @userId, GETDATE(), @userId, GETDATE())
+                (NEWID(), @productId, @storeId, ISNULL(@salePrice, 0), @pressCommissionPercent, @userId, GETDATE(), @userId, GETDATE())
     END
 END
 GO
@@ -2134,7 +2144,7 @@ GO
 -- ===== ProductPrice =====
 
 -- Sets the store's sale price of each distributed product to its unit price in the distribution
--- (the item with the highest ordinal wins when a product appears twice).
+-- (the item with the highest ordinal wins when a product appears twice). The count returned is that of the price rows changed.
 IF OBJECT_ID(N'dbo.sProductPrice_UpdateByPressDistribution', N'P') IS NOT NULL DROP PROCEDURE dbo.sProductPrice_UpdateByPressDistribution
 GO
 CREATE PROCEDURE dbo.sProductPrice_UpdateByPressDistribution
@@ -2142,6 +2152,7 @@ CREATE PROCEDURE dbo.sProductPrice_UpdateByPressDistribution
     @userId uniqueidentifier
 AS
 BEGIN
+    SET NOCOUNT ON;
     DECLARE @storeId uniqueidentifier
     DECLARE @prices TABLE (Product_Id uniqueidentifier NOT NULL PRIMARY KEY, UnitPrice money NOT NULL)
 
@@ -2155,6 +2166,7 @@ BEGIN
           WHERE PressDistribution_Id = @pressDistributionId) i
     WHERE i.RowNumber = 1
 
+    SET NOCOUNT OFF;
     UPDATE pp
     SET SalePrice = x.UnitPrice,
         ModifiedBy = @userId,
@@ -2525,15 +2537,17 @@ BEGIN
 END
 GO
 
--- The customer and supplier transactions that record this cash movement go with it.
+-- The customer and supplier transactions that record this cash movement go with it; the count returned is that of the cash-flow rows.
 IF OBJECT_ID(N'dbo.sCashFlow_Delete', N'P') IS NOT NULL DROP PROCEDURE dbo.sCashFlow_Delete
 GO
 CREATE PROCEDURE dbo.sCashFlow_Delete
     @cashFlowId uniqueidentifier
 AS
 BEGIN
+    SET NOCOUNT ON;
     DELETE FROM dbo.CustomerTransaction WHERE CashFlow_Id = @cashFlowId
     DELETE FROM dbo.SupplierTransaction WHERE CashFlow_Id = @cashFlowId
+    SET NOCOUNT OFF;
     DELETE FROM dbo.CashFlow WHERE Id = @cashFlowId
 END
 GO
@@ -3175,7 +3189,7 @@ BEGIN
 END
 GO
 
--- The type and its sign come from the type's Enum.
+-- The type and its sign come from the type's Enum; no row (and no insert) when the Enum is unknown.
 IF OBJECT_ID(N'dbo.sCustomerTransaction_InsertByEnum', N'P') IS NOT NULL DROP PROCEDURE dbo.sCustomerTransaction_InsertByEnum
 GO
 CREATE PROCEDURE dbo.sCustomerTransaction_InsertByEnum
@@ -3196,6 +3210,7 @@ BEGIN
     SET @id = NEWID()
     SELECT @typeId = Id, @tranSign = TranSign FROM dbo.CustomerTransactionType
     WHERE Enum = @customerTransactionTypeEnum
+    IF @typeId IS NULL RETURN
     INSERT INTO dbo.CustomerTransaction (Id, CustomerTransactionType_Id, Store_Id, Terminal_Id, Customer_Id,
         Sale_Id, CashFlow_Id, TranDate, TranSign, Amount, Notes, CreatedBy, CreatedOn, ModifiedBy, ModifiedOn)
     VALUES (@id, @typeId, @storeId, @terminalId, @customerId,
@@ -3649,7 +3664,8 @@ BEGIN
 END
 GO
 
--- The prices go to the store's ProductPrice row; DefaultPrice (catalogue price) keeps its default.
+-- The prices go to the store's ProductPrice row; DefaultPrice (catalogue price) keeps its default
+-- and is the row's sale price where none is given.
 IF OBJECT_ID(N'dbo.sProduct_Insert', N'P') IS NOT NULL DROP PROCEDURE dbo.sProduct_Insert
 GO
 CREATE PROCEDURE dbo.sProduct_Insert
@@ -3679,7 +3695,8 @@ BEGIN
         @active, @notes, @isTopup, @topupId, @userId, @now, @userId, @now)
     IF @storeId IS NOT NULL
         INSERT INTO dbo.ProductPrice (Id, Product_Id, Store_Id, PurchasePrice, SalePrice, CreatedBy, CreatedOn, ModifiedBy, ModifiedOn)
-        VALUES (NEWID(), @id, @storeId, @purchasePrice, @salePrice, @userId, @now, @userId, @now)
+        SELECT NEWID(), @id, @storeId, @purchasePrice, ISNULL(@salePrice, DefaultPrice), @userId, @now, @userId, @now
+        FROM dbo.Product WHERE Id = @id
     SELECT @id
 END
 GO
@@ -3717,12 +3734,14 @@ BEGIN
         @userId, @now, @userId, @now)
     IF @storeId IS NOT NULL
         INSERT INTO dbo.ProductPrice (Id, Product_Id, Store_Id, PurchasePrice, SalePrice, CreatedBy, CreatedOn, ModifiedBy, ModifiedOn)
-        VALUES (NEWID(), @id, @storeId, @purchasePrice, @salePrice, @userId, @now, @userId, @now)
+        SELECT NEWID(), @id, @storeId, @purchasePrice, ISNULL(@salePrice, DefaultPrice), @userId, @now, @userId, @now
+        FROM dbo.Product WHERE Id = @id
     SELECT @id
 END
 GO
 
--- Argos press stock movement: transId is the WarehouseTransactionType, distId the PressDistributionItem.
+-- Argos press stock movement: transId is the WarehouseTransactionType, distId the PressDistributionItem;
+-- a NULL quantity is that item's quantity.
 IF OBJECT_ID(N'dbo.sWarehouse_InsertTransactionArgos', N'P') IS NOT NULL DROP PROCEDURE dbo.sWarehouse_InsertTransactionArgos
 GO
 CREATE PROCEDURE dbo.sWarehouse_InsertTransactionArgos
@@ -3740,6 +3759,8 @@ BEGIN
     DECLARE @id uniqueidentifier, @now datetime
     SET @id = NEWID()
     SET @now = GETDATE()
+    IF @quantity IS NULL
+        SELECT @quantity = Quantity FROM dbo.PressDistributionItem WHERE Id = @distId
     INSERT INTO dbo.WarehouseTransaction (Id, WarehouseTransactionType_Id, Store_Id, Terminal_Id, Product_Id,
         PressDistributionItem_Id, TranDate, TranSign, Quantity, CreatedBy, CreatedOn, ModifiedBy, ModifiedOn)
     VALUES (@id, @transId, @storeId, @termId, @prodId,
@@ -3834,11 +3855,14 @@ BEGIN
     IF @storeId IS NOT NULL
     BEGIN
         UPDATE dbo.ProductPrice
-        SET PurchasePrice = @purchasePrice, SalePrice = @salePrice, ModifiedBy = @userId, ModifiedOn = @now
+        SET PurchasePrice = @purchasePrice,
+            SalePrice = ISNULL(@salePrice, (SELECT DefaultPrice FROM dbo.Product WHERE Id = @productId)),
+            ModifiedBy = @userId, ModifiedOn = @now
         WHERE Product_Id = @productId AND Store_Id = @storeId
         IF @@ROWCOUNT = 0
             INSERT INTO dbo.ProductPrice (Id, Product_Id, Store_Id, PurchasePrice, SalePrice, CreatedBy, CreatedOn, ModifiedBy, ModifiedOn)
-            VALUES (NEWID(), @productId, @storeId, @purchasePrice, @salePrice, @userId, @now, @userId, @now)
+            SELECT NEWID(), @productId, @storeId, @purchasePrice, ISNULL(@salePrice, DefaultPrice), @userId, @now, @userId, @now
+            FROM dbo.Product WHERE Id = @productId
     END
 END
 GO
@@ -3877,11 +3901,13 @@ BEGIN
     DECLARE @now datetime
     SET @now = GETDATE()
     UPDATE dbo.ProductPrice
-    SET SalePrice = @salePrice, ModifiedBy = @userId, ModifiedOn = @now
+    SET SalePrice = ISNULL(@salePrice, (SELECT DefaultPrice FROM dbo.Product WHERE Id = @productId)),
+        ModifiedBy = @userId, ModifiedOn = @now
     WHERE Product_Id = @productId AND Store_Id = @storeId
     IF @@ROWCOUNT = 0
         INSERT INTO dbo.ProductPrice (Id, Product_Id, Store_Id, SalePrice, CreatedBy, CreatedOn, ModifiedBy, ModifiedOn)
-        VALUES (NEWID(), @productId, @storeId, @salePrice, @userId, @now, @userId, @now)
+        SELECT NEWID(), @productId, @storeId, ISNULL(@salePrice, DefaultPrice), @userId, @now, @userId, @now
+        FROM dbo.Product WHERE Id = @productId
 END
 GO
 
@@ -4328,7 +4354,8 @@ GO
 
 -- ===== WarehouseTransaction =====
 -- Each change also moves the stock balance (Warehouse, one row per store and product):
--- an ordinary movement adds TranSign * Quantity; an inventory count (type Enum 7) sets the balance to Quantity.
+-- an ordinary movement adds TranSign * Quantity; an inventory count (type Enum 7) sets the balance to Quantity;
+-- a corrected quantity, of any type, shifts the balance by TranSign * the change.
 
 IF OBJECT_ID(N'dbo.sWarehouseTransaction_Insert', N'P') IS NOT NULL DROP PROCEDURE dbo.sWarehouseTransaction_Insert
 GO
@@ -4484,13 +4511,11 @@ AS
 BEGIN
     SET NOCOUNT ON;
     UPDATE dbo.Warehouse
-    SET QuantityBalance = CASE WHEN WarehouseTransactionType.Enum = 7 THEN @quantity
-            ELSE Warehouse.QuantityBalance + WarehouseTransaction.TranSign * (@quantity - WarehouseTransaction.Quantity) END,
+    SET QuantityBalance = Warehouse.QuantityBalance + WarehouseTransaction.TranSign * (@quantity - WarehouseTransaction.Quantity),
         ModifiedBy = @userId, ModifiedOn = GETDATE()
     FROM dbo.Warehouse
     INNER JOIN dbo.WarehouseTransaction ON WarehouseTransaction.Store_Id = Warehouse.Store_Id
         AND WarehouseTransaction.Product_Id = Warehouse.Product_Id
-    INNER JOIN dbo.WarehouseTransactionType ON WarehouseTransactionType.Id = WarehouseTransaction.WarehouseTransactionType_Id
     WHERE WarehouseTransaction.Id = @warehouseTransactionId
 
     UPDATE dbo.WarehouseTransaction
