@@ -2021,7 +2021,7 @@ END
 GO
 
 -- Press products take the unit Τεμάχιο and the 6% VAT category (the call passes neither).
--- The store's price row and the product's defaults get the price and commission; terminalId is not stored.
+-- The store's price row and the product's defaults get the price (0 when NULL) and commission; terminalId is not stored.
 IF OBJECT_ID(N'dbo.sPressProduct_Insert', N'P') IS NOT NULL DROP PROCEDURE dbo.sPressProduct_Insert
 GO
 CREATE PROCEDURE dbo.sPressProduct_Insert
@@ -2039,6 +2039,7 @@ CREATE PROCEDURE dbo.sPressProduct_Insert
 AS
 BEGIN
     SET NOCOUNT ON;
+    SET @salePrice = ISNULL(@salePrice, 0)
     DECLARE @id uniqueidentifier
     SET @id = NEWID()
     INSERT INTO dbo.Product
@@ -2047,14 +2048,14 @@ BEGIN
          CreatedBy, CreatedOn, ModifiedBy, ModifiedOn)
     VALUES
         (@id, '0D3C1A10-0000-4000-8000-000000000001', '0D3C1A20-0000-4000-8000-000000000003', @productCategoryId,
-         NULL, @description, ISNULL(@salePrice, 0), @active, @notes,
+         NULL, @description, @salePrice, @active, @notes,
          0, 0, @pressType, @pressSubjectId, @pressCommissionPercent,
          @userId, GETDATE(), @userId, GETDATE())
     IF @storeId IS NOT NULL
         INSERT INTO dbo.ProductPrice
             (Id, Product_Id, Store_Id, SalePrice, PressCommissionPercent, CreatedBy, CreatedOn, ModifiedBy, ModifiedOn)
         VALUES
-            (NEWID(), @id, @storeId, ISNULL(@salePrice, 0), @pressCommissionPercent, @userId, GETDATE(), @userId, GETDATE())
+            (NEWID(), @id, @storeId, @salePrice, @pressCommissionPercent, @userId, GETDATE(), @userId, GETDATE())
     SELECT @id
 END
 GO
@@ -2077,10 +2078,11 @@ CREATE PROCEDURE dbo.sPressProduct_Update
 AS
 BEGIN
     SET NOCOUNT ON;
+    SET @salePrice = ISNULL(@salePrice, 0)
     UPDATE dbo.Product
     SET ProductCategory_Id = @productCategoryId,
         Description = @description,
-        DefaultPrice = ISNULL(@salePrice, 0),
+        DefaultPrice = @salePrice,
         Active = @active,
         Notes = @notes,
         PressType = @pressType,
@@ -2092,7 +2094,7 @@ BEGIN
     IF @storeId IS NOT NULL
     BEGIN
         UPDATE dbo.ProductPrice
-        SET SalePrice = ISNULL(@salePrice, 0),
+        SET SalePrice = @salePrice,
             PressCommissionPercent = @pressCommissionPercent,
             ModifiedBy = @userId,
             ModifiedOn = GETDATE()
@@ -2101,7 +2103,7 @@ BEGIN
             INSERT INTO dbo.ProductPrice
                 (Id, Product_Id, Store_Id, SalePrice, PressCommissionPercent, CreatedBy, CreatedOn, ModifiedBy, ModifiedOn)
             VALUES
-                (NEWID(), @productId, @storeId, ISNULL(@salePrice, 0), @pressCommissionPercent, @userId, GETDATE(), @userId, GETDATE())
+                (NEWID(), @productId, @storeId, @salePrice, @pressCommissionPercent, @userId, GETDATE(), @userId, GETDATE())
     END
 END
 GO
