@@ -111,7 +111,8 @@ SELECT NEWID(), Terminal.Store_Id, Terminal.Id, @Page, @Ordinal, @Description, @
                     {
                         // Inserts the product only if it is new and its unit, VAT and category
                         // rows exist. Otherwise it updates it, and only when a field differs, so
-                        // unchanged rows keep their ModifiedOn.
+                        // unchanged rows keep their ModifiedOn. EXCEPT compares the two nullable
+                        // columns so that a change to or from NULL counts as a difference.
                         commandTexts.Add(@"
 IF NOT EXISTS (SELECT * FROM Product WHERE Id = @ProductId)
   AND EXISTS (SELECT * FROM MeasUnit WHERE Id = @MeasUnitId)
@@ -143,8 +144,7 @@ BEGIN
       OR DefaultPrice <> @DefaultPrice
       OR IsTopup <> @IsTopup
       OR Topup_Id <> @Topup_Id
-      OR Topup_Action <> @Topup_Action
-      OR Biller_Id <> @Biller_Id
+      OR EXISTS (SELECT Topup_Action, Biller_Id EXCEPT SELECT @Topup_Action, @Biller_Id)
     )
 END
                             "

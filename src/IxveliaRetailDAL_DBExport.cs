@@ -680,11 +680,11 @@ namespace MiriLio
             // Check if "Date Only"
             if (dateTime == dateTime.Date)
             {
-                return dateTime.ToString("yyyy/MM/dd");
+                return dateTime.ToString("yyyy/MM/dd", CultureInfo.InvariantCulture);
             }
             else
             {
-                return dateTime.ToString("yyyy/MM/dd HH:mm:ss");
+                return dateTime.ToString("yyyy/MM/dd HH:mm:ss", CultureInfo.InvariantCulture);
             }
         }
 
