@@ -70,12 +70,12 @@ namespace MiriLio
             return _MasterDatabase.GetSqlStringCommand(commandText);
         }
 
-        public static void AddInParameter(DbCommand command, string name, System.Data.DbType dbType, object value)
+        public static void AddInParameter(DbCommand command, string name, DbType dbType, object value)
         {
             _Database.AddInParameter(command, name, dbType, value);
         }
 
-        public static object ExecuteScalar(System.Data.Common.DbCommand command)
+        public static object ExecuteScalar(DbCommand command)
         {
             return _Database.ExecuteScalar(command);
         }
@@ -620,10 +620,10 @@ namespace MiriLio
             return dataSet.Tables[0];
         }
 
-        public static DataTable SupplierDocument_GetListByDateInserted(DateTime issueDate, Guid storeId)
+        public static DataTable SupplierDocument_GetListByDateInserted(DateTime dateInserted, Guid storeId)
         {
             object[] parameterValues = {
-                ConvertFromDate(issueDate),
+                ConvertFromDate(dateInserted),
                 ConvertFromGuid(storeId)
             };
             DataSet dataSet = _Database.ExecuteDataSet(
@@ -1691,12 +1691,12 @@ namespace MiriLio
         #region Integration with Billing Cards procedures
 
         public static int TopupTransaction_UpdateSaleItemId(
-                    Guid billingTransactionId,
+                    Guid topupTransactionId,
                     Guid saleItemId,
                     Guid userId)
         {
             object[] parameterValues = {
-                ConvertFromGuid(billingTransactionId),
+                ConvertFromGuid(topupTransactionId),
                 ConvertFromGuid(saleItemId),
                 ConvertFromGuid(userId)
             };
@@ -3365,7 +3365,7 @@ namespace MiriLio
             string cashDrawerPath
             )
         {
-            // This array has 66 values. The DBNull after FiscalType fills a procedure parameter
+            // This array has 65 values. The DBNull after FiscalType fills a procedure parameter
             // that has no method argument. Inserting or removing a value shifts every value after
             // it.
             object[] parameterValues = { 
@@ -4379,12 +4379,12 @@ namespace MiriLio
 
         public static int TopupTransaction_UpdateSaleItemId(
             DbTransaction transaction,
-                    Guid billingTransactionId,
+                    Guid topupTransactionId,
                     Guid saleItemId,
                     Guid userId)
         {
             object[] parameterValues = {
-                ConvertFromGuid(billingTransactionId),
+                ConvertFromGuid(topupTransactionId),
                 ConvertFromGuid(saleItemId),
                 ConvertFromGuid(userId)
             };
@@ -4756,17 +4756,17 @@ namespace MiriLio
             }
         }
 
-        public static IDataReader ExecuteDataReader(System.Data.Common.DbTransaction transaction, string commandText, int commandTimeout)
+        public static IDataReader ExecuteDataReader(DbTransaction transaction, string commandText, int commandTimeout)
         {
             DbCommand command = _Database.GetSqlStringCommand(commandText);
             command.CommandTimeout = commandTimeout;
             if (transaction != null)
             {
-                return (System.Data.IDataReader)_Database.ExecuteReader(command, transaction);
+                return _Database.ExecuteReader(command, transaction);
             }
             else
             {
-                return (System.Data.IDataReader)_Database.ExecuteReader(command);
+                return _Database.ExecuteReader(command);
             }
         }
 
@@ -4980,9 +4980,7 @@ ORDER BY Warehouse.ModifiedOn
                 "sCustomer_SearchByTerm", parameterValues);
 
             DataTable dataTable = dataSet.Tables[0];
-            // dataTable and Tables[0] are the same object, so the column is part of the table that
-            // is returned.
-            dataSet.Tables[0].Columns.Add("DiscountRatio", typeof(decimal), "DiscountPercent / 100");
+            dataTable.Columns.Add("DiscountRatio", typeof(decimal), "DiscountPercent / 100");
 
             return dataTable;
         }
@@ -4998,7 +4996,7 @@ ORDER BY Warehouse.ModifiedOn
                 "sCustomer_GetList_MostRecentSearch", parameterValues);
 
             DataTable dataTable = dataSet.Tables[0];
-            dataSet.Tables[0].Columns.Add("DiscountRatio", typeof(decimal), "DiscountPercent / 100");
+            dataTable.Columns.Add("DiscountRatio", typeof(decimal), "DiscountPercent / 100");
 
             return dataTable;
         }
@@ -5012,7 +5010,7 @@ ORDER BY Warehouse.ModifiedOn
                 "sCustomer_GetList", parameterValues);
 
             DataTable dataTable = dataSet.Tables[0];
-            dataSet.Tables[0].Columns.Add("DiscountRatio", typeof(decimal), "DiscountPercent / 100");
+            dataTable.Columns.Add("DiscountRatio", typeof(decimal), "DiscountPercent / 100");
 
             return dataTable;
         }
@@ -5343,10 +5341,10 @@ ORDER BY Warehouse.ModifiedOn
             return dataSet.Tables[0];
         }
 
-        public static DataTable CustomerDocument_GetListByDateInserted(DateTime issueDate, Guid storeId)
+        public static DataTable CustomerDocument_GetListByDateInserted(DateTime dateInserted, Guid storeId)
         {
             object[] parameterValues = {
-                ConvertFromDate(issueDate),
+                ConvertFromDate(dateInserted),
                 ConvertFromGuid(storeId)
             };
             DataSet dataSet = _Database.ExecuteDataSet(
@@ -5407,22 +5405,17 @@ ORDER BY Warehouse.ModifiedOn
             using (IDataReader reader = _Database.ExecuteReader("sLoginUser",parameterValues))
             {
                 bool isDataAvailable = reader.Read();
-                int result = 1;
-                if (result == 1)
+                if (isDataAvailable)
                 {
-                    if (isDataAvailable)
+                    int ordinal = reader.GetOrdinal("Id");
+                    if (!reader.IsDBNull(ordinal)) pUser_Id = reader.GetGuid(ordinal);
+                    ordinal = reader.GetOrdinal("TerminalId");
+                    if (!reader.IsDBNull(ordinal)) pTerminal_Id = reader.GetGuid(ordinal);
+                    ordinal = reader.GetOrdinal("StoreId");
+                    if (!reader.IsDBNull(ordinal)) pStore_Id = reader.GetGuid(ordinal);
+                    if (pUser_Id != Guid.Empty && pTerminal_Id != Guid.Empty && pStore_Id != Guid.Empty)
                     {
-                        int ordinal = 0;
-                        ordinal = reader.GetOrdinal("Id");
-                        if (!reader.IsDBNull(ordinal)) pUser_Id = reader.GetGuid(ordinal);
-                        ordinal = reader.GetOrdinal("TerminalId");
-                        if (!reader.IsDBNull(ordinal)) pTerminal_Id = reader.GetGuid(ordinal);
-                        ordinal = reader.GetOrdinal("StoreId");
-                        if (!reader.IsDBNull(ordinal)) pStore_Id = reader.GetGuid(ordinal);
-                        if (pUser_Id != Guid.Empty && pTerminal_Id != Guid.Empty && pStore_Id != Guid.Empty)
-                        {
-                            Result = true;
-                        }
+                        Result = true;
                     }
                 }
             }
@@ -5706,7 +5699,7 @@ ORDER BY Warehouse.ModifiedOn
         }
 
         /// <summary>
-        /// The press type filters below pass 0 here, so pressType 0 reaches the procedure as NULL.
+        /// The press type filters above pass 0 here, so pressType 0 reaches the procedure as NULL.
         /// </summary>
         public static object ConvertFromByte(byte value, byte nullValue)
         {
