@@ -32,7 +32,7 @@ namespace MiriLio
             Database database = IxveliaRetailDAL_Local.GetDatabase();
 
             byte[] productsHash = GetProductsHash(database);
-            if (IxveliaUtils.ByteArrayEquals(productsHash, IxveliaProductsXml.Products.Default.RetailHash))
+            if (IxveliaUtils.ByteArrayEquals(productsHash, Products.Default.RetailHash))
             {
                 productsUpdated = false;
                 return;
@@ -312,7 +312,7 @@ SET ProductsVersion = @ProductsVersion, ProductsHash = @ProductsHash, ProductsUp
                 return "NULL";
 
             StringBuilder sb = new StringBuilder(value.Length * 2 + 2);
-            sb.AppendFormat("0x", new object[0]);
+            sb.Append("0x");
             foreach (byte b in value)
                 sb.AppendFormat("{0:X2}", b);
 
@@ -512,12 +512,12 @@ UPDATE Product SET Topup_Id = 239 WHERE ID = '364C1017-B73F-4413-99BA-51A5CF0289
 
         private static Version GetResourceVersion(string resourceName, out int resourceOrdinal)
         {
-            Match version = Regex.Match(resourceName, @"^DB_Script_(\d+_\d+_\d+_\d+)_([a-z])$", RegexOptions.IgnoreCase);
-            if (version.Success)
+            Match match = Regex.Match(resourceName, @"^DB_Script_(\d+_\d+_\d+_\d+)_([a-z])$", RegexOptions.IgnoreCase);
+            if (match.Success)
             {
                 // The letter becomes an ordinal: a is 1 and z is 26, with either case.
-                resourceOrdinal = version.Groups[2].Value.ToLower()[0] - 'a' + 1;
-                return new Version( version.Groups[1].Value.Replace("_", ".") );
+                resourceOrdinal = match.Groups[2].Value.ToLower()[0] - 'a' + 1;
+                return new Version( match.Groups[1].Value.Replace("_", ".") );
             }
             else
             {
@@ -713,8 +713,7 @@ UPDATE Product SET Topup_Id = 239 WHERE ID = '364C1017-B73F-4413-99BA-51A5CF0289
 
         private static int GetPercentDone(int commandsCountTotal, int currentCommandOnTotal)
         {
-            // Rounds to the nearest whole percent. For example, 1 of 3 gives 33. A zero total is
-            // never reached because scripts without commands are skipped first.
+            // Rounds to the nearest whole percent. For example, 1 of 3 gives 33.
             int percent = (int)(Math.Round((100.0 * currentCommandOnTotal) / commandsCountTotal));
 
             if (percent > 100)

@@ -99,14 +99,14 @@ namespace MiriLio
             progress.ReportPercentDone("Get Suppliers", 86);
 
             // Get Suppliers
-            var tabelSuppliers = GetSuppliers(database);
+            var tableSuppliers = GetSuppliers(database);
             
 
             // Notify progress
             progress.ReportPercentDone("Get PressAgents", 92);
 
             // Get PressAgents
-            var tabelPressAgents = GetPressAgents(database);
+            var tablePressAgents = GetPressAgents(database);
 
 
             // Notify progress
@@ -134,7 +134,7 @@ namespace MiriLio
             dataSet.Tables.Add(tableEasyProducts);
 
 
-            // Add Relation for FK_ProductCategory_Product
+            // Add Relation for FK_Product_ProductCategory
             dataSet.Relations.Add("FK_Product_ProductCategory", tableCategories.Columns["Id"], tableProducts.Columns["ProductCategory_Id"], false);
 
             // Add Relation for FK_ProductBarcode_Product
@@ -215,10 +215,10 @@ namespace MiriLio
             progress.ReportPercentDone("Append CashierDepartmentReverse Elements", 68);
 
             // Enumerate each CashierDepartmentReverse
-            foreach (DataRow rowCashierDepartment in tableCashierDepartmentsReverse.Rows)
+            foreach (DataRow rowCashierDepartmentReverse in tableCashierDepartmentsReverse.Rows)
             {
                 // Append a new CashierDepartmentReverse Element
-                AppendCashierDepartmentReverseElement(rootNode, rowCashierDepartment);
+                AppendCashierDepartmentReverseElement(rootNode, rowCashierDepartmentReverse);
                 exportResult.CashierDepartmentsReverseCount++;
             }
 
@@ -227,7 +227,7 @@ namespace MiriLio
             progress.ReportPercentDone("Append Supplier Elements", 76);
 
             // Enumerate each Supplier
-            foreach (DataRow rowSupplier in tabelSuppliers.Rows)
+            foreach (DataRow rowSupplier in tableSuppliers.Rows)
             {
                 // Append a new Supplier Element
                 AppendSupplierElement(rootNode, rowSupplier);
@@ -239,7 +239,7 @@ namespace MiriLio
             progress.ReportPercentDone("Append PressAgent Elements", 84);
             
             // Enumerate each PressAgent
-            foreach (DataRow rowPressAgent in tabelPressAgents.Rows)
+            foreach (DataRow rowPressAgent in tablePressAgents.Rows)
             {
                 // Append a new PressAgent Element
                 AppendPressAgentElement(rootNode, rowPressAgent);
@@ -338,16 +338,16 @@ namespace MiriLio
         private static void AppendCashierDepartmentReverseElement(XmlNode parentElement, DataRow dataRow)
         {
             // Creat a CashierDepartmentReverse Element
-            var cashierDepartmentElement = parentElement.OwnerDocument.CreateElement("cashierDepartmentReverse");
+            var cashierDepartmentReverseElement = parentElement.OwnerDocument.CreateElement("cashierDepartmentReverse");
 
             // CashierDepartmentReverse Attributes
-            AppendAttribute(cashierDepartmentElement, "productCategoryId", StringifyGuid(dataRow["ProductCategory_Id"]));
-            AppendAttribute(cashierDepartmentElement, "departmentNumber", StringifyInt32(dataRow["DepartmentNumber"]));
-            AppendAttribute(cashierDepartmentElement, "createdOn", StringifyDateTime(dataRow["CreatedOn"]));
-            AppendAttribute(cashierDepartmentElement, "modifiedOn", StringifyDateTime(dataRow["ModifiedOn"]));
+            AppendAttribute(cashierDepartmentReverseElement, "productCategoryId", StringifyGuid(dataRow["ProductCategory_Id"]));
+            AppendAttribute(cashierDepartmentReverseElement, "departmentNumber", StringifyInt32(dataRow["DepartmentNumber"]));
+            AppendAttribute(cashierDepartmentReverseElement, "createdOn", StringifyDateTime(dataRow["CreatedOn"]));
+            AppendAttribute(cashierDepartmentReverseElement, "modifiedOn", StringifyDateTime(dataRow["ModifiedOn"]));
 
             // Append the CashierDepartmentReverse Element to the Parent
-            parentElement.AppendChild(cashierDepartmentElement);
+            parentElement.AppendChild(cashierDepartmentReverseElement);
         }
 
 
